@@ -74,7 +74,7 @@ namespace PPTTest
             PPT  =  PptApp.Presentations.Add(Microsoft.Office.Core.MsoTriState.msoFalse);
             foreach (string filename in PictureFilenames )
             {
-                PowerPoint.Slide slide = PPT.Slides.Add(1, PowerPoint.PpSlideLayout.ppLayoutBlank);
+                PowerPoint.Slide slide = PPT.Slides.Add(PPT.Slides.Count + 1, PowerPoint.PpSlideLayout.ppLayoutBlank);
                 slide.Shapes.AddPicture(filename, Microsoft.Office.Core.MsoTriState.msoFalse, Microsoft.Office.Core.MsoTriState.msoTrue, 0, 0, 800, 600);
             }
             
