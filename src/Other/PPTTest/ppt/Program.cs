@@ -63,7 +63,6 @@ namespace PPTTest
             
             PowerPoint.Application   PptApp  = new PowerPoint.Application();
             PowerPoint.Presentation  PPT;
-            Object  m_ObjectMissing  = System.Reflection.Missing.Value;
 
 
             if (File.Exists(PPTFilename))
