@@ -77,8 +77,7 @@ namespace PPTTest
                 slide.Shapes.AddPicture(filename, Microsoft.Office.Core.MsoTriState.msoFalse, Microsoft.Office.Core.MsoTriState.msoTrue, 0, 0, 800, 600);
             }
             
-            PowerPoint.PpSaveAsFileType  SaveToType  = PowerPoint.PpSaveAsFileType.ppSaveAsDefault;
-            PPT.SaveAs(PPTFilename, SaveToType,Microsoft.Office.Core.MsoTriState.msoFalse);
+            PPT.SaveAs(PPTFilename, PowerPoint.PpSaveAsFileType.ppSaveAsDefault, Microsoft.Office.Core.MsoTriState.msoFalse);
             PPT.Close();
             PptApp.Quit();
         }
